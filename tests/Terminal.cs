@@ -1,0 +1,38 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+/// <summary>
+/// Starts the built Program.dll as a player does, in a terminal: a pseudo-terminal from util-linux
+/// script, because Console.ReadKey throws on redirected input. Keys are typed on its input.
+/// </summary>
+static class Terminal
+{
+    /// <summary>
+    /// Returns what the screen showed and the exit code; 137 is the program's own Kill.
+    /// </summary>
+    internal static (string Screen, int ExitCode) Run(string workingDirectory, string keys)
+    {
+        var start = new ProcessStartInfo("script")
+        {
+            WorkingDirectory = workingDirectory,
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+        };
+        start.ArgumentList.Add("-qec");
+        start.ArgumentList.Add($"dotnet \"{Path.Combine(AppContext.BaseDirectory, "Program.dll")}\"");
+        start.ArgumentList.Add("/dev/null");
+
+        using Process script = Process.Start(start);
+        // The input stays open: script would pass its end on as one more key press (^D).
+        script.StandardInput.Write(keys);
+        script.StandardInput.Flush();
+        var screen = script.StandardOutput.ReadToEndAsync();
+        if (!script.WaitForExit(30000))
+        {
+            script.Kill(true);
+            throw new TimeoutException("The program still waits for a key:\n" + screen.Result);
+        }
+        return (screen.Result, script.ExitCode);
+    }
+}
