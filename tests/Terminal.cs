@@ -8,6 +8,25 @@ using System.IO;
 /// </summary>
 static class Terminal
 {
+    static readonly string Stubs = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "stubs"));
+
+    /// <summary>
+    /// Copies the stand-in game root (stubs/game) into a new temporary folder and returns the
+    /// tool's own folder inside it.
+    /// </summary>
+    internal static string NewToolFolderInGameRoot()
+    {
+        string game = Path.Combine(Stubs, "game");
+        string root = Directory.CreateTempSubdirectory("game-").FullName;
+        foreach (string file in Directory.GetFiles(game, "*", SearchOption.AllDirectories))
+        {
+            string target = Path.Combine(root, Path.GetRelativePath(game, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target);
+        }
+        return Directory.CreateDirectory(Path.Combine(root, "tool")).FullName;
+    }
+
     /// <summary>
     /// Returns what the screen showed and the exit code; 137 is the program's own Kill.
     /// </summary>
@@ -22,6 +41,8 @@ static class Terminal
         start.ArgumentList.Add("-qec");
         start.ArgumentList.Add($"dotnet \"{Path.Combine(AppContext.BaseDirectory, "Program.dll")}\"");
         start.ArgumentList.Add("/dev/null");
+        // The stand-in file explorer (xdg-open) comes first on PATH, as in the README's start command.
+        start.Environment["PATH"] = Stubs + ":" + Environment.GetEnvironmentVariable("PATH");
 
         using Process script = Process.Start(start);
         // The input stays open: script would pass its end on as one more key press (^D).
