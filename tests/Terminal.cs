@@ -39,7 +39,9 @@ static class Terminal
             RedirectStandardOutput = true,
         };
         start.ArgumentList.Add("-qec");
-        start.ArgumentList.Add($"dotnet \"{Path.Combine(AppContext.BaseDirectory, "Program.dll")}\"");
+        // Here the program leads the terminal's session, so its end would hang up the launcher it
+        // has just started, which on a player's desktop runs on; the launcher is passed SIGHUP ignored.
+        start.ArgumentList.Add($"trap '' HUP; dotnet \"{Path.Combine(AppContext.BaseDirectory, "Program.dll")}\"");
         start.ArgumentList.Add("/dev/null");
         // The stand-in file explorer (xdg-open) comes first on PATH, as in the README's start command.
         start.Environment["PATH"] = Stubs + ":" + Environment.GetEnvironmentVariable("PATH");
