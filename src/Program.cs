@@ -364,7 +364,7 @@ SouthpawLookYCommand=""Axis aMouseY Speed=12.0 DeadZone=0.2""
 
         // This builds the same path as FullPathToConfig. WriteAllText replaces any existing file
         // whole.
-        File.WriteAllText(DefaultInput + "\\DefaultInput.ini", FileContent);
+        File.WriteAllText(Path.Combine(DefaultInput, "DefaultInput.ini"), FileContent);
 
 
         // Ask user if they want to boot the game

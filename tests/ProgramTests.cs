@@ -5,6 +5,21 @@ using Xunit;
 
 public class ProgramTests
 {
+    // The commands of the eight debug keys, in the order the tool asks for them.
+    static readonly string[] DebugCommands =
+    {
+        "Stat FPS", "displayall OLEngine MaxSmoothedFrameRate", "Show COLLISION", "Camera Freecam",
+        "Camera Default", "set OLPlayerController bgodmode true", "set OLPlayerController bgodmode false", "Stat LEVELS",
+    };
+
+    static void AssertDebugKeys(string config, params string[] keyNames)
+    {
+        for (int i = 0; i < DebugCommands.Length; i++)
+        {
+            Assert.Contains($".Bindings=(Name=\"{keyNames[i]}\",Command=\"{DebugCommands[i]}\")", config);
+        }
+    }
+
     [Fact]
     public void ErrorScreenShowsTheExceptionAndEndsAfterOneKey()
     {
@@ -50,6 +65,60 @@ public class ProgramTests
         if (launched)
         {
             Assert.Equal($"launcher started in {gameRoot}\n", File.ReadAllText(log));
+        }
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void FirstRunBacksUpTheOriginalAndWritesTheChosenKeys(bool originalPresent)
+    {
+        string tool = Terminal.NewToolFolderInGameRoot();
+        string olGame = Path.Combine(Path.GetDirectoryName(tool), "OLGame");
+        string config = Path.Combine(olGame, "Config", "DefaultInput.ini");
+        byte[] original = File.ReadAllBytes(config);
+        if (!originalPresent)
+        {
+            File.Delete(config);
+        }
+
+        var (_, exitCode) = Terminal.Run(tool, "abcdefg1n");
+
+        Assert.Equal(137, exitCode);
+        Assert.Equal(originalPresent, File.Exists(config + ".bak"));
+        if (originalPresent)
+        {
+            Assert.Equal(original, File.ReadAllBytes(config + ".bak"));
+        }
+        AssertDebugKeys(File.ReadAllText(config), "A", "B", "C", "D", "E", "F", "G", "D1");
+        // Nothing lands beside Config, such as a file named "Config\DefaultInput.ini".
+        Assert.Empty(Directory.GetFiles(olGame));
+    }
+
+    [Theory]
+    [InlineData("n", false)]
+    [InlineData("xy", true)]
+    public void SecondRunOverwritesOnlyOnYAndKeepsTheOriginalBackedUp(string answer, bool overwritten)
+    {
+        string tool = Terminal.NewToolFolderInGameRoot();
+        string config = Path.Combine(Path.GetDirectoryName(tool), "OLGame", "Config", "DefaultInput.ini");
+        byte[] original = File.ReadAllBytes(config);
+        Terminal.Run(tool, "abcdefg1n");
+        byte[] firstModded = File.ReadAllBytes(config);
+
+        var (screen, exitCode) = Terminal.Run(tool, answer + (overwritten ? "qrstuvw2n" : ""));
+
+        Assert.Equal(answer.Length, Regex.Matches(screen, "You have a modded file already created").Count);
+        Assert.Equal(answer.Length > 1, screen.Contains("Please choose an option"));
+        Assert.Equal(137, exitCode);
+        Assert.Equal(original, File.ReadAllBytes(config + ".bak"));
+        if (overwritten)
+        {
+            AssertDebugKeys(File.ReadAllText(config), "Q", "R", "S", "T", "U", "V", "W", "D2");
+        }
+        else
+        {
+            Assert.Equal(firstModded, File.ReadAllBytes(config));
         }
     }
 }
