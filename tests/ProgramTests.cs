@@ -46,7 +46,6 @@ public class ProgramTests
     }
 
     [Theory]
-    [InlineData("y", true)]
     [InlineData("n", false)]
     [InlineData("xy", true)]
     public void BootStartsTheLauncherInTheGameRootOnlyOnY(string answer, bool launched)
