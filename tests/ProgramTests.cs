@@ -45,26 +45,21 @@ public class ProgramTests
         Assert.Equal(137, exitCode);
     }
 
-    [Theory]
-    [InlineData("n", false)]
-    [InlineData("xy", true)]
-    public void BootStartsTheLauncherInTheGameRootOnlyOnY(string answer, bool launched)
+    [Fact]
+    public void BootStartsTheLauncherInTheGameRootOnY()
     {
         string tool = Terminal.NewToolFolderInGameRoot();
         string gameRoot = Path.GetDirectoryName(tool);
         string log = Path.Combine(gameRoot, "launcher.log");
 
-        var (screen, exitCode) = Terminal.Run(tool, "abcdefgh" + answer);
+        var (screen, exitCode) = Terminal.Run(tool, "abcdefghxy");
 
-        Assert.Equal(answer.Length, Regex.Matches(screen, "Do you want to boot the game now").Count);
-        Assert.Equal(answer.Length > 1, screen.Contains("Please choose an option"));
+        Assert.Equal(2, Regex.Matches(screen, "Do you want to boot the game now").Count);
+        Assert.Contains("Please choose an option", screen);
         Assert.Equal(137, exitCode);
         // The launcher goes on after the tool has ended, so its log may come a moment later.
-        Assert.Equal(launched, SpinWait.SpinUntil(() => File.Exists(log), launched ? 10000 : 1000));
-        if (launched)
-        {
-            Assert.Equal($"launcher started in {gameRoot}\n", File.ReadAllText(log));
-        }
+        Assert.True(SpinWait.SpinUntil(() => File.Exists(log), 10000));
+        Assert.Equal($"launcher started in {gameRoot}\n", File.ReadAllText(log));
     }
 
     [Theory]
@@ -73,7 +68,8 @@ public class ProgramTests
     public void FirstRunBacksUpTheOriginalAndWritesTheChosenKeys(bool originalPresent)
     {
         string tool = Terminal.NewToolFolderInGameRoot();
-        string olGame = Path.Combine(Path.GetDirectoryName(tool), "OLGame");
+        string gameRoot = Path.GetDirectoryName(tool);
+        string olGame = Path.Combine(gameRoot, "OLGame");
         string config = Path.Combine(olGame, "Config", "DefaultInput.ini");
         byte[] original = File.ReadAllBytes(config);
         if (!originalPresent)
@@ -84,6 +80,8 @@ public class ProgramTests
         var (_, exitCode) = Terminal.Run(tool, "abcdefg1n");
 
         Assert.Equal(137, exitCode);
+        // N at the boot question starts no launcher.
+        Assert.False(SpinWait.SpinUntil(() => File.Exists(Path.Combine(gameRoot, "launcher.log")), 1000));
         Assert.Equal(originalPresent, File.Exists(config + ".bak"));
         if (originalPresent)
         {
