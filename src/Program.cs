@@ -141,38 +141,39 @@ class Program
         // Each prompt reads a single key press, so only one key and no modifiers are captured per
         // action.
         WaitAndWrite("What Keybind do you want to have for - Show FPS [Press Key]");
-        // The ConsoleKey enum name goes verbatim into the binding Name, e.g. F5 gives "F5" and K
-        // gives "K". Nothing rejects duplicates or keys already bound below (W, Tab, Escape...),
-        // so a repeated key yields several .Bindings lines with the same Name.
-        string FEP_FPS = Console.ReadKey().Key.ToString();
+        // The ConsoleKey enum name goes into the binding Name, renamed by GameKeyName where the
+        // game names the key otherwise, e.g. F5 gives "F5", K gives "K" and D1 gives "One". Nothing
+        // rejects duplicates or keys already bound below (W, Tab, Escape...), so a repeated key
+        // yields several .Bindings lines with the same Name.
+        string FEP_FPS = GameKeyName(Console.ReadKey().Key);
         Console.Clear();
 
         WaitAndWrite("What Keybind do you want to have for - Show FPS_CAP [Press Key]");
-        string FEP_FPS_CAP = Console.ReadKey().Key.ToString();
+        string FEP_FPS_CAP = GameKeyName(Console.ReadKey().Key);
         Console.Clear();
 
         WaitAndWrite("What Keybind do you want to have for - Show Collision [Press Key]");
-        string FEP_Collision = Console.ReadKey().Key.ToString();
+        string FEP_Collision = GameKeyName(Console.ReadKey().Key);
         Console.Clear();
 
         WaitAndWrite("What Keybind do you want to have for - Activate Freecam [Press Key]");
-        string FEP_ActivateFreecam = Console.ReadKey().Key.ToString();
+        string FEP_ActivateFreecam = GameKeyName(Console.ReadKey().Key);
         Console.Clear();
 
         WaitAndWrite("What Keybind do you want to have for - Deactivate Freecam [Press Key]");
-        string FEP_DesactivateFreecam = Console.ReadKey().Key.ToString();
+        string FEP_DesactivateFreecam = GameKeyName(Console.ReadKey().Key);
         Console.Clear();
 
         WaitAndWrite("What Keybind do you want to have for - Activate Godmode [Press Key]");
-        string FEP_GodmodeOn = Console.ReadKey().Key.ToString();
+        string FEP_GodmodeOn = GameKeyName(Console.ReadKey().Key);
         Console.Clear();
 
         WaitAndWrite("What Keybind do you want to have for - Deactivate Godmode [Press Key]");
-        string FEP_GodmodeOff = Console.ReadKey().Key.ToString();
+        string FEP_GodmodeOff = GameKeyName(Console.ReadKey().Key);
         Console.Clear();
 
         WaitAndWrite("What Keybind do you want to have for - Show Stats_of_Level [Press Key]");
-        string FEP_Level_Stats = Console.ReadKey().Key.ToString();
+        string FEP_Level_Stats = GameKeyName(Console.ReadKey().Key);
 
         string DefaultInput = Path.Combine(FullPathOutlastRoot.ToString(), "OLGame", "Config");
 
@@ -423,6 +424,20 @@ SouthpawLookYCommand=""Axis aMouseY Speed=12.0 DeadZone=0.2""
         LauncherOrOutlast.StartInfo.CreateNoWindow = true;
 
         LauncherOrOutlast.Start();
+    }
+
+    /// <summary>
+    /// Returns the game's name for a console key. Digits, number-pad digits and arrows are named
+    /// differently there (D1 is "One", NumPad1 "NumPadOne", UpArrow "Up"); other keys keep their
+    /// name.
+    /// </summary>
+    internal static string GameKeyName(ConsoleKey key)
+    {
+        string[] Digits = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
+        if (key >= ConsoleKey.D0 && key <= ConsoleKey.D9) return Digits[key - ConsoleKey.D0];
+        if (key >= ConsoleKey.NumPad0 && key <= ConsoleKey.NumPad9) return "NumPad" + Digits[key - ConsoleKey.NumPad0];
+        if (key >= ConsoleKey.LeftArrow && key <= ConsoleKey.DownArrow) return key.ToString().Replace("Arrow", "");
+        return key.ToString();
     }
 
     /// <summary>

@@ -77,7 +77,8 @@ public class ProgramTests
             File.Delete(config);
         }
 
-        var (_, exitCode) = Terminal.Run(tool, "abcdefg1n");
+        // The last two keys are the up arrow, as a terminal sends it, and the digit 1.
+        var (_, exitCode) = Terminal.Run(tool, "abcdef\u001b[A1n");
 
         Assert.Equal(137, exitCode);
         // N at the boot question starts no launcher.
@@ -87,7 +88,7 @@ public class ProgramTests
         {
             Assert.Equal(original, File.ReadAllBytes(config + ".bak"));
         }
-        AssertDebugKeys(File.ReadAllText(config), "A", "B", "C", "D", "E", "F", "G", "D1");
+        AssertDebugKeys(File.ReadAllText(config), "A", "B", "C", "D", "E", "F", "Up", "One");
         // Nothing lands beside Config, such as a file named "Config\DefaultInput.ini".
         Assert.Empty(Directory.GetFiles(olGame));
     }
@@ -111,7 +112,7 @@ public class ProgramTests
         Assert.Equal(original, File.ReadAllBytes(config + ".bak"));
         if (overwritten)
         {
-            AssertDebugKeys(File.ReadAllText(config), "Q", "R", "S", "T", "U", "V", "W", "D2");
+            AssertDebugKeys(File.ReadAllText(config), "Q", "R", "S", "T", "U", "V", "W", "Two");
         }
         else
         {
