@@ -77,7 +77,7 @@ public class ProgramTests
             File.Delete(config);
         }
 
-        // The last two keys are the up arrow, as a terminal sends it, and the digit 1.
+        // The seventh and eighth keys are the up arrow, as a terminal sends it, and the digit 1.
         var (_, exitCode) = Terminal.Run(tool, "abcdef\u001b[A1n");
 
         Assert.Equal(137, exitCode);
