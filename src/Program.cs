@@ -406,14 +406,13 @@ SouthpawLookYCommand=""Axis aMouseY Speed=12.0 DeadZone=0.2""
     /// </summary>
     internal static void StartGame()
     {
-        Process LauncherOrOutlast = null;
         string CurrentDirectory = Directory.GetCurrentDirectory();
         DirectoryInfo FullPathOutlastRoot = Directory.GetParent(CurrentDirectory);
 
         string processPath = Path.Combine(FullPathOutlastRoot.ToString(), "OutlastLauncher.exe");
-        string workingDirectory = string.Format($"{FullPathOutlastRoot}");
+        string workingDirectory = FullPathOutlastRoot.ToString();
 
-        LauncherOrOutlast = new Process();
+        Process LauncherOrOutlast = new Process();
 
         // Relative paths the launcher uses then resolve against the game root, not the tool's
         // folder.
