@@ -175,7 +175,7 @@ class Program
         WaitAndWrite("What Keybind do you want to have for - Show Stats_of_Level [Press Key]");
         string FEP_Level_Stats = GameKeyName(Console.ReadKey().Key);
 
-        string DefaultInput = Path.Combine(FullPathOutlastRoot.ToString(), "OLGame", "Config");
+        string FullPathToConfigFolder = Path.Combine(FullPathOutlastRoot.ToString(), "OLGame", "Config");
 
         // This is a verbatim interpolated string. "" produces one quote, {name} inserts a chosen
         // key, and every space and indent is written to the file as it stands.
@@ -365,7 +365,7 @@ SouthpawLookYCommand=""Axis aMouseY Speed=12.0 DeadZone=0.2""
 
         // This builds the same path as FullPathToConfig. WriteAllText replaces any existing file
         // whole.
-        File.WriteAllText(Path.Combine(DefaultInput, "DefaultInput.ini"), FileContent);
+        File.WriteAllText(Path.Combine(FullPathToConfigFolder, "DefaultInput.ini"), FileContent);
 
 
         // Ask user if they want to boot the game
